@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class CFX_Demo_RandomDir : MonoBehaviour {
+	public Vector3 min = new Vector3(0, 0, 0);
+	public Vector3 max = new Vector3(0, 360, 0);
+
+	void Start () {
+		// Float Random.Range includes both ends. The defaults spin only around Y, from 0 to 360
+		// degrees.
+		transform.eulerAngles = new Vector3(Random.Range(min.x, max.x), Random.Range(min.y, max.y), Random.Range(min.z, max.z));
+	}
+}

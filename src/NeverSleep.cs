@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class NeverSleep : MonoBehaviour {
+
+	void Start () {
+      // Keeps the device screen from dimming or locking while this object exists.
+      Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+    }
+	
+	
+}
