@@ -54,14 +54,14 @@ public class GameoverBonusManager : MonoBehaviour
 	void OnEnable ()
 	{
 		RaceManager.runRace += RaceCountManager;
-		InternetChecker.intReach += InternetState;
+		AssetBundlesInternetChecker.intReach += InternetState;
 		GameOverManager.gameoverMode += ActiveManager;
 	}
 
 	void OnDisable ()
 	{
 		RaceManager.runRace -= RaceCountManager;
-		InternetChecker.intReach -= InternetState;
+		AssetBundlesInternetChecker.intReach -= InternetState;
 		GameOverManager.gameoverMode -= ActiveManager;
 	}
 

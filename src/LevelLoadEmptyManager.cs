@@ -35,7 +35,7 @@ public class LevelLoadEmptyManager : MonoBehaviour {
 			progressLoad = load.progress;
 			// Progress is forwarded each frame; async progress stays below 1 until the scene
 			// activates.
-			ProgressLoadSceneManager.instance.Manager (progressLoad);
+			LoadingProgress.instance.Manager (progressLoad);
 			yield return null;
 		}
 	}

@@ -11,6 +11,13 @@ public class LoadingProgress : MonoBehaviour
     private float progressLoad;
     private bool isRun;
 
+    public static LoadingProgress instance;
+
+    void Awake()
+    {
+        instance = this;
+    }
+
     void OnEnable()
     {
         AssetBundlesLoadManager.loadingProgress += Manager;

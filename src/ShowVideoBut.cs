@@ -9,12 +9,12 @@ public class ShowVideoBut : MonoBehaviour
     {
         // isInternet keeps the last state reported through InternetChecker.intReach, and only
         // while enabled.
-        InternetChecker.intReach += InternetState;
+        AssetBundlesInternetChecker.intReach += InternetState;
     }
 
     void OnDisable()
     {
-        InternetChecker.intReach -= InternetState;
+        AssetBundlesInternetChecker.intReach -= InternetState;
     }
 
     void InternetState(bool internetState)
