@@ -113,6 +113,7 @@ public class LevelLockManager : MonoBehaviour
 			buyLevelPerCoinsBut.SetActive (true);
 			buyLevelPerMoneyBut.SetActive (true);
 			ButtonStateManager ();
+		}
 			
 			if (levelObj.GetComponent<LevelInfo> ().pricePerMoney != string.Empty) {
 				buyLevelPerMoneyBut.SetActive (true);
@@ -121,7 +122,6 @@ public class LevelLockManager : MonoBehaviour
 			} else {
 				buyLevelPerMoneyBut.transform.FindChild ("PriceLabel").GetComponent<UILabel> ().text = "-";
 			}
-		}
 			
 		// The name must exactly match a level GameObject; any other name leaves the sprite
 		// unchanged.

@@ -34,7 +34,7 @@ public static class LevelRace {
 
 	static T Trigger<T> (string name, Transform parent) where T : Component {
 		T c = B.Add<T> (name, parent);
-		c.gameObject.AddComponent<BoxCollider> ();
+		c.gameObject.AddComponent<Collider> ();
 		return c;
 	}
 
@@ -52,7 +52,7 @@ public static class LevelRace {
 	// A wreck: body, detached blast and fire (particles), as the kill managers read them.
 	static GameObject Wreck (string name, Transform parent, out GameObject body, out GameObject blast, out GameObject fire) {
 		GameObject go = B.Obj (name, parent);
-		go.AddComponent<BoxCollider> ();
+		go.AddComponent<Collider> ();
 		body = Mesh (name + "Body", go.transform, name);
 		blast = Fx ("Blast", go.transform);
 		fire = Fx ("Fire", go.transform);
@@ -67,17 +67,22 @@ public static class LevelRace {
 			uiCamera = B.Add<Camera> ("UICamera", ui);
 		Transform prefabs = Off (B.Obj ("Prefabs", null)).transform;
 
-		// The player: its model first (GameOverManager blinks the first child), tagged Animal for the world's triggers.
+		// The player: the chosen animal (saved "<level>_AnimalIndex", else the level's first) as its first child, which
+		// GameOverManager blinks; tagged Animal for the world's triggers; the stats of the menu's animal of that name.
+		string animal = LevelMenus.AnimalName (PlayerPrefs.GetInt (level + "_AnimalIndex", -1));
+		if (animal == null)
+			animal = LevelMenus.Animals [System.Array.IndexOf (Scenes.Levels, level)] [0].Split (' ') [0];
+		Animal_Characteristics chosen = EngineHost.FindAny (animal).GetComponent<Animal_Characteristics> ();
 		GameObject player = B.Obj ("AnimalPlayer", null);
 		player.tag = "AnimalPlayer";
 		PlayerPhysicsManager physics = player.AddComponent<PlayerPhysicsManager> ();
 		player.AddComponent<Rigidbody> ();
-		GameObject model = Mesh ("Bear", player.transform, "Bear_default");
+		GameObject model = Mesh (animal, player.transform, animal + "_default");
 		model.tag = "Animal";
 		model.transform.localScale = new Vector3 (200, 200, 200);
-		model.AddComponent<Bear_Animation> ();
-		model.AddComponent<BoxCollider> ();
-		Mesh ("BearEyes", model.transform, "Bear_default").GetComponent<MeshRenderer> ().material = model.GetComponent<MeshRenderer> ().material;
+		model.AddComponent (typeof (RaceManager).Assembly.GetType (animal + "_Animation"));
+		model.AddComponent<Collider> ();
+		Mesh (animal + "Eyes", model.transform, animal + "_default");
 		EnergyLevelManager energy = B.Add<EnergyLevelManager> ("EnergyLevelManager", null);
 
 		// Pursuers: cop0 a police car, cop1 a native on foot; the boss, tagged Boss.
@@ -122,7 +127,7 @@ public static class LevelRace {
 		generator.bossPrefab = boss;
 
 		AnimalCharacteristicsController stats = player.AddComponent<AnimalCharacteristicsController> ();
-		stats.speed = 5; stats.police = 4; stats.capacity = 30;
+		stats.speed = chosen.speed; stats.police = chosen.police; stats.capacity = chosen.capacity;
 		stats.player = physics; stats.energy = energy; stats.aiGenerator = generator;
 
 		// Weapon on the player, turned on with the boss; bullets and shells vanish after a second.
@@ -137,7 +142,7 @@ public static class LevelRace {
 		// Camera rig: follows the player; the main camera eases between its menu, game and game-over places.
 		FollowCameraToPlayer follow = B.Add<FollowCameraToPlayer> ("FollowCameraToPlayer", null);
 		follow.player = player;
-		Camera cam = At (B.Add<Camera> ("Main Camera", follow.transform).gameObject, 0, 2, -4).GetComponent<Camera> ();
+		Camera cam = At (B.Add<Camera> ("MainCamera", follow.transform).gameObject, 0, 2, -4).GetComponent<Camera> ();
 		cam.tag = "MainCamera";
 		CameraStateManager camState = cam.gameObject.AddComponent<CameraStateManager> ();
 		camState.camera = cam.gameObject;
@@ -181,7 +186,7 @@ public static class LevelRace {
 		GameOverManager over = B.Add<GameOverManager> ("GameOverManager", ui);
 		over.menuContainer = overMenu;
 		over.defaultMat = model.GetComponent<MeshRenderer> ().material;
-		over.deadAnimalMat = new Material ("Bear_dead");
+		over.deadAnimalMat = new Material (animal + "_dead");
 		over.continueTimerLabel = Off (B.Label ("ContinueTimerLabel", ui, "3").gameObject);
 		B.Add<WhoKilledManager> ("WhoKilledManager", ui).whoKilledLabel = B.Label ("WhoKilledLabel", overMenu.transform, "").gameObject;
 		But<ShowVideoBut> ("ShowVideoBut", overMenu.transform);
@@ -208,7 +213,7 @@ public static class LevelRace {
 		magnet.icon = icon; magnet.idPurchase = "magnet";
 		bonus.magnet = Off (magnet.gameObject);
 		RemoveAdsButManager ads = But<RemoveAdsButManager> ("RemoveAdsButManager", list, "NoADS", out icon);
-		ads.icon = icon; ads.idPurchase = "remove_ads";
+		ads.icon = icon; ads.idPurchase = Scenes.NoAds;
 		bonus.removeAds = Off (ads.gameObject);
 
 		// Gift screen: the bouncing gift, the coins it pays (turning, then flying to the counter), the buttons after.
@@ -221,7 +226,7 @@ public static class LevelRace {
 		gift.gifts = new GameObject[] { giftObj };
 		gift.giftsTop = new GameObject[] { Mesh ("GiftTop", giftObj.transform, "Gift") };
 		gift.particleEffect = Fx ("GiftParticle", giftMenu.transform);
-		gift.animals = new GameObject[] { Off (Mesh ("GiftAnimal", giftMenu.transform, "Bear_default")) };
+		gift.animals = new GameObject[] { Off (Mesh ("GiftAnimal", giftMenu.transform, animal + "_default")) };
 		gift.coinsPrefab = Mesh ("GiftCoin", prefabs, "Coin");
 		gift.coinsPrefab.AddComponent<TargerRotation> ();
 		gift.createCoinsParent = B.Obj ("GiftCoins", giftMenu.transform);
@@ -258,7 +263,9 @@ public static class LevelRace {
 		driver.loop = true;
 		AIAutoCarKillManager carKill = autoCar.AddComponent<AIAutoCarKillManager> ();
 		carKill.car = body; carKill.blast = blast; carKill.fire = fire; carKill.aIAutoCarController = driver;
-		At (Trigger<AIAutoCarDetect> ("AIAutoCarDetect", autoCar.transform), 0, 0, 3).GetComponent<AIAutoCarDetect> ().aIAutoCarController = driver;
+		AIAutoCarDetect detect = Trigger<AIAutoCarDetect> ("AIAutoCarDetect", autoCar.transform);
+		detect.aIAutoCarController = driver;
+		At (detect.gameObject, 0, 0, 3);
 		GameObject tornado = At (B.Obj ("AITornadoKillManager", null), 10, 0, 60);
 		AITornadoKillManager tornadoKill = tornado.AddComponent<AITornadoKillManager> ();
 		tornadoKill.tornadoParticleSystem0 = B.Add<ParticleSystem> ("Tornado0", tornado.transform).gameObject;
@@ -305,6 +312,8 @@ public static class LevelRace {
 		B.Add<CFX_AutoStopLoopedEffect> ("CFX_AutoStopLoopedEffect", null).gameObject.AddComponent<ParticleSystem> ();
 		B.Add<CFX_Demo_Translate> ("CFX_Demo_Translate", null);
 		B.Add<CFX_Demo_RandomDirectionTranslate> ("CFX_Demo_RandomDirectionTranslate", null);
+		B.Add<Bear_Animation> ("Bear", null).isMenu = true;
+		At (B.Add<Animal_Animation> ("Animal_Animation", null).gameObject, 0, 0, 70).GetComponent<Animal_Animation> ().isFixedStartAngle = true;
 		B.Add<CFX_Demo_RotateCamera> ("CFX_Demo_RotateCamera", null).rotationCenter = player.transform;
 	}
 

@@ -3,9 +3,9 @@
 using UnityEngine;
 
 /// <summary>
-/// Enabling the grid lays its active children out in a row by cellWidth, at once and again on the next frame (so
-/// children activated, moved or destroyed later in the same frame count), then the grid turns itself off so that
-/// the next enable lays out again.
+/// Enabling the grid lays its active children out in a row by cellWidth, at once and again on each of the next two
+/// frames (so children activated, moved or destroyed after the enable count), then the grid turns itself off so
+/// that the next enable lays out again.
 /// </summary>
 public class UIGrid : MonoBehaviour
 {
@@ -22,11 +22,10 @@ public class UIGrid : MonoBehaviour
 
 	void Update ()
 	{
-		if (Time.frameCount == enableFrame)
-			return;
-
 		Reposition ();
-		enabled = false;
+
+		if (Time.frameCount >= enableFrame + 2)
+			enabled = false;
 	}
 
 	public void Reposition ()

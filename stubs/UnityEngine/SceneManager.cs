@@ -66,7 +66,7 @@ namespace UnityEngine.SceneManagement
 		internal static void EndOfFrame ()
 		{
 			foreach (AsyncOperation op in loading.ToArray ()) {
-				op.progress = Mathf.Min (0.9f, op.progress + 0.3f);
+				op.progress = Mathf.Min (0.9f, op.progress + 0.1f);
 				if (op.progress >= 0.9f) {
 					loading.Remove (op);
 					if (Load (op.scene)) {
