@@ -60,6 +60,11 @@ public static class LevelRace {
 	}
 
 	public static void Build (string level) {
+		// A level starts at normal time and pitch: a game over leaves both at 0, and the buttons that reload the
+		// level (MenuBut, the gift's buttons) do not restore them.
+		TimeScaleManager.timeScale (1);
+		if (MusicPitchManager.instance != null)
+			MusicPitchManager.instance.GetComponent<AudioSource> ().pitch = 1;
 		GameObject root = EngineHost.FindAny ("UIRoot");
 		Transform ui = root != null ? root.transform : B.Obj ("UIRoot", null).transform;
 		Camera uiCamera = ui.GetComponentInChildren<Camera> ();

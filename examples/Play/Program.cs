@@ -24,12 +24,7 @@ public static class Program {
 				PlayerPrefs.SetString (key, value);
 			}
 		}
-		Scenes.Register ();
-		SceneManager.LoadScene ("Loading");
-		for (int i = 0; i < 600 && !SceneManager.GetActiveScene ().name.StartsWith ("Level_"); i++) {
-			EngineHost.Step ();
-		}
-		EngineHost.Run (0.1f);
+		Boot ();
 		Console.WriteLine ("Scene " + SceneManager.GetActiveScene ().name + " at " + Time.realtimeSinceStartup.ToString ("0.00", CultureInfo.InvariantCulture) + " s. " + Help);
 		string line;
 		while ((line = Console.ReadLine ()) != null) {
@@ -50,7 +45,17 @@ public static class Program {
 		}
 	}
 
-	static void Command (string[] w) {
+	// The engine's start: the Loading scene, which opens a level.
+	public static void Boot () {
+		Scenes.Register ();
+		SceneManager.LoadScene ("Loading");
+		for (int i = 0; i < 600 && !SceneManager.GetActiveScene ().name.StartsWith ("Level_"); i++) {
+			EngineHost.Step ();
+		}
+		EngineHost.Run (0.1f);
+	}
+
+	public static void Command (string[] w) {
 		string arg = w.Length > 1 ? w [1] : null;
 		if (w [0] == "wait" && arg != null) {
 			EngineHost.Run (float.Parse (arg, CultureInfo.InvariantCulture));
@@ -79,7 +84,7 @@ public static class Program {
 
 	// The loader renames its own object after the level it loads (LevelLoadEmptyManager.LoadLevel), so a level's
 	// name may also be that of the loader: the other object of that name is meant.
-	static GameObject Lookup (string name, bool any) {
+	public static GameObject Lookup (string name, bool any) {
 		GameObject go = EngineHost.Find (name);
 		if (go == null && any) {
 			go = EngineHost.FindAny (name);
