@@ -82,6 +82,8 @@ public static class LevelMenus {
 		RemoveAdsButManager noAds = Make.Add<RemoveAdsButManager> ("RemoveAdsButManager", menu);
 		noAds.icon = Make.Sprite ("NoAdsIcon", noAds.transform, "NoADS").gameObject;
 		noAds.idPurchase = Scenes.NoAds;
+		// A tap buys the product through the game's money buy button (nothing else in the game starts a purchase).
+		noAds.gameObject.AddComponent<BuyAnimalBut> ().idPurchase = Scenes.NoAds;
 		GUIPositionManager gui = Make.Add<GUIPositionManager> ("GUIPositionManager", menu);
 		gui.idPurchase = Scenes.NoAds;
 		gui.openLevelsAndAnimalsBut = open;

@@ -38,13 +38,6 @@ public static class LevelRace {
 		return c;
 	}
 
-	// A button: sprite, script, and an icon sprite that the script blinks (returned through icon).
-	static T But<T> (string name, Transform parent, string sprite, out GameObject icon) where T : Component {
-		T c = B.Sprite (name, parent, sprite).gameObject.AddComponent<T> ();
-		icon = B.Sprite (name + "Icon", c.transform, sprite).gameObject;
-		return c;
-	}
-
 	static T But<T> (string name, Transform parent) where T : Component {
 		return B.Sprite (name, parent, name).gameObject.AddComponent<T> ();
 	}
@@ -203,23 +196,24 @@ public static class LevelRace {
 		bonus.bonusesShowContainer = B.Add<UIGrid> ("BonusesShow", overMenu.transform).gameObject;
 		Transform list = B.Obj ("BonusesList", overMenu.transform).transform;
 		bonus.bonusesListContainer = list.gameObject;
-		GameObject icon;
-		bonus.freeGift = Off (But<GiftOpenBut> ("GiftOpenBut", list, "giftGreen@3x", out icon).gameObject);
-		bonus.freeGift.GetComponent<GiftOpenBut> ().icon = icon;
-		bonus.continueGame = Off (But<ContinueLevelBut> ("ContinueLevelBut", list, "videoGreen@3x", out icon).gameObject);
-		bonus.continueGame.GetComponent<ContinueLevelBut> ().icon = icon;
-		AddHealthBut health = But<AddHealthBut> ("AddHealthBut", list, "life", out icon);
-		health.icon = icon; health.idPurchase = "add_health";
-		bonus.addHealth = Off (health.gameObject);
-		DoubleCoinsBut coins = But<DoubleCoinsBut> ("DoubleCoinsBut", list, "double coin", out icon);
-		coins.icon = icon; coins.idPurchase = "double_coins";
-		bonus.doubleCoins = Off (coins.gameObject);
-		MagnetBut magnet = But<MagnetBut> ("MagnetBut", list, "magnet", out icon);
-		magnet.icon = icon; magnet.idPurchase = "magnet";
-		bonus.magnet = Off (magnet.gameObject);
-		RemoveAdsButManager ads = But<RemoveAdsButManager> ("RemoveAdsButManager", list, "NoADS", out icon);
-		ads.icon = icon; ads.idPurchase = Scenes.NoAds;
-		bonus.removeAds = Off (ads.gameObject);
+		// The six bonuses: script (and object name), icon sprite, store product.
+		string[,] bonuses = { { "GiftOpenBut", "giftGreen@3x", null }, { "ContinueLevelBut", "videoGreen@3x", null },
+			{ "AddHealthBut", "life", "add_health" }, { "DoubleCoinsBut", "double coin", "double_coins" },
+			{ "MagnetBut", "magnet", "magnet" }, { "RemoveAdsButManager", "NoADS", Scenes.NoAds } };
+		GameObject[] buts = new GameObject[6];
+		for (int i = 0; i < 6; i++) {
+			buts [i] = Off (B.Sprite (bonuses [i, 0], list, bonuses [i, 1]).gameObject);
+			Component c = buts [i].AddComponent (typeof (RaceManager).Assembly.GetType (bonuses [i, 0]));
+			c.GetType ().GetField ("icon").SetValue (c, B.Sprite (bonuses [i, 0] + "Icon", buts [i].transform, bonuses [i, 1]).gameObject);
+			if (bonuses [i, 2] != null)
+				c.GetType ().GetField ("idPurchase").SetValue (c, bonuses [i, 2]);
+		}
+		bonus.freeGift = buts [0];
+		bonus.continueGame = buts [1];
+		bonus.addHealth = buts [2];
+		bonus.doubleCoins = buts [3];
+		bonus.magnet = buts [4];
+		bonus.removeAds = buts [5];
 
 		// Gift screen: the bouncing gift, the coins it pays (turning, then flying to the counter), the buttons after.
 		GiftManager gift = B.Add<GiftManager> ("GiftManager", ui);
@@ -242,7 +236,7 @@ public static class LevelRace {
 		gift.playBut = Off (But<MenuBut> ("GiftPlayBut", giftMenu.transform).gameObject);
 		gift.loadLevelsAndAnimalsBut = Off (But<GiftOpenLevelsAndAnimalsBut> ("GiftOpenLevelsAndAnimalsBut", giftMenu.transform).gameObject);
 
-		World (prefabs, player, cam);
+		World (prefabs, player);
 	}
 
 	static GameObject PlaceText (string name, Transform parent, GameObject target, Camera cam, Camera uiCamera) {
@@ -256,7 +250,7 @@ public static class LevelRace {
 	}
 
 	// Traffic, effects and the world in motion.
-	static void World (Transform prefabs, GameObject player, Camera cam) {
+	static void World (Transform prefabs, GameObject player) {
 		Transform route = B.Obj ("Route", null).transform;
 		for (int i = 0; i < 4; i++)
 			At (B.Obj ("RoutePoint" + i, route), (i == 1 || i == 2) ? 20 : -20, 0, i < 2 ? 40 : 80);
@@ -312,14 +306,14 @@ public static class LevelRace {
 		BelkaAnimationManager belka = B.Add<BelkaAnimationManager> ("BelkaAnimationManager", null);
 		belka.belka = B.Add<Animator> ("Belka", belka.transform).gameObject;
 		ObjectsToCirclePosition circle = B.Add<ObjectsToCirclePosition> ("ObjectsToCirclePosition", null);
-		for (int i = 0; i < 4; i++)
+		for (int i = 0; i < 3; i++)
 			Mesh ("CircleItem" + i, circle.transform, "Tree");
 		B.Add<CFX_AutoStopLoopedEffect> ("CFX_AutoStopLoopedEffect", null).gameObject.AddComponent<ParticleSystem> ();
 		B.Add<CFX_Demo_Translate> ("CFX_Demo_Translate", null);
 		B.Add<CFX_Demo_RandomDirectionTranslate> ("CFX_Demo_RandomDirectionTranslate", null);
 		B.Add<Bear_Animation> ("Bear", null).isMenu = true;
 		At (B.Add<Animal_Animation> ("Animal_Animation", null).gameObject, 0, 0, 70).GetComponent<Animal_Animation> ().isFixedStartAngle = true;
-		B.Add<CFX_Demo_RotateCamera> ("CFX_Demo_RotateCamera", null).rotationCenter = player.transform;
+		At (B.Add<CFX_Demo_RotateCamera> ("CFX_Demo_RotateCamera", null).gameObject, 0, 3, -10).GetComponent<CFX_Demo_RotateCamera> ().rotationCenter = player.transform;
 	}
 
 	/// <summary>

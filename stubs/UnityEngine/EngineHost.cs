@@ -40,6 +40,8 @@ namespace UnityEngine
 			frame = 0;
 			realTime = gameTime = 0;
 			Time.timeScale = 1;
+			Application.targetFrameRate = -1;
+			Screen.sleepTimeout = SleepTimeout.SystemSetting;
 			Time.deltaTime = Time.unscaledDeltaTime = 0;
 			building = false;
 			Random.InitState (0);
@@ -419,7 +421,7 @@ namespace UnityEngine
 		internal readonly MonoBehaviour owner;
 		internal readonly IEnumerator routine;
 		internal bool done;
-		Coroutine child;
+		Coroutine child, waiter;
 		object waitOn;
 		int resumeFrame;
 		double resumeTime;
@@ -457,6 +459,9 @@ namespace UnityEngine
 			try {
 				if (!routine.MoveNext ()) {
 					done = true;
+					// The coroutine that waits on this one goes on in the same frame, as in Unity.
+					if (waiter != null && !waiter.done && waiter.child == this)
+						waiter.Resume ();
 					return;
 				}
 				current = routine.Current;
@@ -473,6 +478,8 @@ namespace UnityEngine
 				child = (Coroutine)current;
 			else if (current is IEnumerator)
 				child = EngineHost.StartCoroutine (owner, (IEnumerator)current);
+			if (child != null)
+				child.waiter = this;
 		}
 	}
 
