@@ -66,6 +66,7 @@ public class ChaseTests : GameTest
 		Do ("wait 1");
 		Assert.True (bullet == null && shell == null);
 
+		Do ("raise KrolHealthManager.bossKill");
 		Quaternion aim = gun.transform.rotation;
 		Do ("wait 1");
 		Assert.Equal (aim, gun.transform.rotation);

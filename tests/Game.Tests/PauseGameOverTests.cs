@@ -9,12 +9,12 @@ public class PauseGameOverTests : GameTest
 		return but != null && but.gameObject.activeSelf;
 	}
 
-	static void GameOverAfterContinue ()
+	void GameOverAfterContinue ()
 	{
-		Program.Command (new string[] { "raise", "ContinueGameManager.activeContinueMode" });
-		Program.Command (new string[] { "raise", "ContinueGameManager.runContinue" });
-		EngineHost.Run (5);
-		Program.Command (new string[] { "raise", "GameOverManager.gameOverEnable" });
+		Do ("raise ContinueGameManager.activeContinueMode");
+		Do ("raise ContinueGameManager.runContinue");
+		Do ("wait 5");
+		Do ("raise GameOverManager.gameOverEnable");
 	}
 
 	[Fact]

@@ -1,0 +1,124 @@
+using UnityEngine;
+using Xunit;
+
+public class WreckTests : GameTest
+{
+	[Fact]
+	public void WreckedPursuerBurnsOutAndANewOneTakesItsPlace ()
+	{
+		Start ();
+		Do ("click PlayBut");
+		Do ("raise ProgressManager.progress 3");
+		// The first stage's four places, one pursuer every 4 s for this animal.
+		Do ("wait 17");
+		Assert.Equal (4, ChaseTests.Spawns ());
+		GameObject cop = Obj ("cop0(Clone)");
+		Transform blast = cop.transform.FindChild ("Blast");
+		ParticleSystem fire = cop.transform.FindChild ("Fire").GetComponent<ParticleSystem> ();
+		Do ("send cop0(Clone) Kill");
+		Assert.False (cop.transform.FindChild ("cop0Body").gameObject.activeSelf);
+		Assert.Null (blast.parent);
+		Assert.True (blast.gameObject.activeInHierarchy);
+		Assert.True (fire.gameObject.activeInHierarchy);
+		Assert.True (cop.GetComponent<AIControllManager> () == null);
+		Do ("wait 2.8");
+		Assert.True (fire.isPlaying);
+		Assert.Equal (4, ChaseTests.Spawns ());
+		Do ("wait 0.3");
+		Assert.False (fire.isPlaying);
+		Do ("wait 1");
+		Assert.Equal (5, ChaseTests.Spawns ());
+		NoErrors ();
+	}
+
+	// Distance driven over a second, once the speed has settled.
+	static float Driven (Transform car)
+	{
+		EngineHost.Run (0.5f);
+		float d = 0;
+		for (int i = 0; i < 60; i++) {
+			Vector3 p = car.position;
+			EngineHost.Step ();
+			d += Vector3.Distance (p, car.position);
+		}
+		return d;
+	}
+
+	// A car cruises at 5 to 8, crawls (0 to 3) while an AutoCar is in its trigger, and goes on at 10 to 13 when it leaves.
+	[Fact]
+	public void TrafficStopsBehindACarAndGoesOnWhenItLeaves ()
+	{
+		Start ();
+		Transform car = Obj ("AIAutoCarController").transform;
+		GameObject detect = Obj ("AIAutoCarDetect");
+		GameObject other = new GameObject ("OtherCar");
+		other.tag = "AutoCar";
+		Collider otherCar = other.AddComponent<Collider> ();
+		// A car sets off within 30 s.
+		Do ("wait 30");
+		Assert.InRange (Driven (car), 5, 8);
+		detect.SendMessage ("OnTriggerEnter", Obj ("AnimalPlayer").transform.GetChild (0).GetComponent<Collider> ());
+		Assert.InRange (Driven (car), 5, 8);
+		detect.SendMessage ("OnTriggerEnter", otherCar);
+		Assert.InRange (Driven (car), 0, 3);
+		detect.SendMessage ("OnTriggerExit", otherCar);
+		Assert.InRange (Driven (car), 10, 13);
+	}
+
+	static void Turns (int n)
+	{
+		for (int i = 0; i < n; i++)
+			Program.Command (new string[] { "send", "PersonManager", "rotationActive" });
+	}
+
+	// Whether the health bar's background turns red within a second.
+	static bool Flashes ()
+	{
+		bool red = false;
+		for (int i = 0; i < 60; i++) {
+			EngineHost.Step ();
+			red |= Obj ("HealthProgressBG").GetComponent<UIWidget> ().color.r > 0.5f;
+		}
+		return red;
+	}
+
+	// Each turn costs 0.01 of the health; below 0.3 the bar flashes; health stays within 0 and 1.
+	[Fact]
+	public void HealthFallsPerTurnFlashesBelowPointThreeAndStaysInRange ()
+	{
+		Start ();
+		Do ("click PlayBut");
+		UITexture health = Obj ("HealthProgress").GetComponent<UITexture> ();
+		Turns (69);
+		Assert.Equal (0.31f, health.fillAmount, 3);
+		Assert.False (Flashes ());
+		Turns (2);
+		Assert.Equal (0.29f, health.fillAmount, 3);
+		Assert.True (Flashes ());
+		Turns (40);
+		Assert.Equal (0, health.fillAmount);
+		Do ("send PersonManager addHealth");
+		Assert.Equal (0.1f, health.fillAmount, 3);
+		Do ("raise PersonManager.HealthDefault");
+		Assert.Equal (1, health.fillAmount);
+		Assert.False (Flashes ());
+		Do ("send PersonManager addHealth");
+		Assert.Equal (1, health.fillAmount);
+	}
+
+	// The game-over text names what caught the player; an object that names nothing leaves it.
+	[Fact]
+	public void KillTextNamesTheKiller ()
+	{
+		Start ();
+		WhoKilledManager who = WhoKilledManager.instance;
+		who.Manager (Obj ("cop1"));
+		Assert.Equal ("A native caught you!", Text ("WhoKilledLabel"));
+		who.Manager (Obj ("Boss"));
+		Assert.Equal ("The giant rabbit beat you!", Text ("WhoKilledLabel"));
+		who.Manager (Obj ("AnimalPlayer"));
+		who.Manager (null);
+		Assert.Equal ("The giant rabbit beat you!", Text ("WhoKilledLabel"));
+		Assert.True (Logged ("Warning: NameKillObjectsManager не найден"));
+	}
+}
