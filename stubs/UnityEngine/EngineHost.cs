@@ -488,13 +488,11 @@ namespace UnityEngine
 		public static float timeScale = 1;
 		public static float deltaTime { get; internal set; }
 		public static float unscaledDeltaTime { get; internal set; }
-		public static float time { get { return (float)EngineHost.gameTime; } }
-		public static float unscaledTime { get { return (float)EngineHost.realTime; } }
 		public static float realtimeSinceStartup { get { return (float)EngineHost.realTime; } }
 		public static int frameCount { get { return EngineHost.frame; } }
 	}
 
-	public enum KeyCode { None, Escape, Space, Return, Backspace }
+	public enum KeyCode { None, Escape }
 
 	public static class Input
 	{

@@ -130,11 +130,6 @@ namespace UnityEngine
 			EngineHost.Refresh (this);
 		}
 
-		public bool CompareTag (string t)
-		{
-			return tag == t;
-		}
-
 		public T GetComponent<T> ()
 		{
 			foreach (Component c in components)
@@ -178,16 +173,6 @@ namespace UnityEngine
 			return null;
 		}
 
-		public static GameObject FindGameObjectWithTag (string tag)
-		{
-			return FindWithTag (tag);
-		}
-
-		public static GameObject Find (string name)
-		{
-			return EngineHost.Find (name);
-		}
-
 		public void SendMessage (string methodName)
 		{
 			SendMessage (methodName, null);
@@ -219,11 +204,6 @@ namespace UnityEngine
 		public override string name { get { return owner.name; } set { owner.name = value; } }
 
 		public string tag { get { return owner.tag; } set { owner.tag = value; } }
-
-		public bool CompareTag (string t)
-		{
-			return owner.tag == t;
-		}
 
 		public T GetComponent<T> ()
 		{
@@ -261,8 +241,6 @@ namespace UnityEngine
 					EngineHost.Refresh (mb, false);
 			}
 		}
-
-		public bool isActiveAndEnabled { get { return isEnabled && gameObject.activeInHierarchy; } }
 	}
 
 	public class MonoBehaviour : Behaviour
@@ -295,11 +273,6 @@ namespace UnityEngine
 			foreach (Coroutine c in EngineHost.coroutines.ToArray ())
 				if (c.owner == this && c.routine == routine)
 					c.Stop ();
-		}
-
-		public void StopAllCoroutines ()
-		{
-			EngineHost.StopCoroutines (this);
 		}
 	}
 
@@ -443,8 +416,6 @@ namespace UnityEngine
 
 		public Vector3 up { get { return rotation * Vector3.up; } }
 
-		public Vector3 right { get { return rotation * Vector3.right; } }
-
 		public Vector3 TransformPoint (Vector3 p)
 		{
 			return position + rotation * Vector3.Scale (lossyScale, p);
@@ -466,11 +437,6 @@ namespace UnityEngine
 			position = position + (relativeTo == Space.Self ? rotation * translation : translation);
 		}
 
-		public void Translate (float x, float y, float z)
-		{
-			Translate (new Vector3 (x, y, z), Space.Self);
-		}
-
 		public void Rotate (Vector3 eulers)
 		{
 			Rotate (eulers, Space.Self);
@@ -483,11 +449,6 @@ namespace UnityEngine
 				localRotation = localRot * q;
 			else
 				rotation = q * rotation;
-		}
-
-		public void Rotate (float x, float y, float z)
-		{
-			Rotate (new Vector3 (x, y, z), Space.Self);
 		}
 
 		public void Rotate (Vector3 axis, float angle)
@@ -507,11 +468,6 @@ namespace UnityEngine
 			Vector3 d = worldPosition - position;
 			if (d.sqrMagnitude > 0)
 				rotation = Quaternion.LookRotation (d);
-		}
-
-		public void LookAt (Transform target)
-		{
-			LookAt (target.position);
 		}
 	}
 }
