@@ -31,9 +31,8 @@ public static class Scenes {
 		return "file://" + Application.streamingAssetsPath + "/";
 	}
 
-	// The managers that live through every scene (DontDestroyOnLoad). Made once: by Loading, or by the first scene
-	// built without it (tests that load a level directly).
-	public static void Managers () {
+	// The managers that live through every scene (DontDestroyOnLoad), made by the first Loading.
+	static void Managers () {
 		if (APPS_UNLOCK_MODE.instance != null) {
 			return;
 		}
@@ -101,14 +100,12 @@ public static class Scenes {
 	}
 
 	public static void EmptyLevel () {
-		Managers ();
 		Transform ui = Build.Obj ("EmptyLevelScreen", null).transform;
 		LoadingProgress progress = Build.Add<LoadingProgress> ("LoadingProgress", ui);
 		progress.progressBlocks = Blocks (progress.transform);
 	}
 
 	public static void Level (string level) {
-		Managers ();
 		LevelMenus.Build (level);
 		LevelRace.Build (level);
 	}
