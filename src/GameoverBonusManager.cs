@@ -33,7 +33,7 @@ public class GameoverBonusManager : MonoBehaviour
 	public GameObject bonusesListContainer;
 
 	/// <summary>
-	/// Stays false until InternetChecker reports a state.
+	/// Stays false until AssetBundlesInternetChecker reports a state.
 	/// </summary>
 	private bool isInternet = false;
 

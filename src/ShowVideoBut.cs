@@ -7,7 +7,7 @@ public class ShowVideoBut : MonoBehaviour
 
     void OnEnable()
     {
-        // isInternet keeps the last state reported through InternetChecker.intReach, and only
+        // isInternet keeps the last state reported through AssetBundlesInternetChecker.intReach, and only
         // while enabled.
         AssetBundlesInternetChecker.intReach += InternetState;
     }
