@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Plays the level's music in a loop through the AudioSource on its own object.
+/// Plays the level's music in a loop through the AudioSource on its own object, at normal pitch (a game over lowers it).
 /// </summary>
 public class MusicManager : MonoBehaviour
 {
@@ -24,6 +24,7 @@ public class MusicManager : MonoBehaviour
 
 		source.clip = clip;
 		source.loop = true;
+		source.pitch = 1;
 		source.Play ();
 	}
 }

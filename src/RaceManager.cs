@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Starts the race. isRace is static, so a new manager (a level load or reload) sets it back to false.
+/// Starts the race. isRace and the time scale are static, so a new manager (a level load or reload) sets them back:
+/// no race yet, at normal time (a game over leaves the time scale at 0).
 /// </summary>
 public class RaceManager : MonoBehaviour
 {
@@ -15,6 +16,7 @@ public class RaceManager : MonoBehaviour
 	{
 		instance = this;
 		isRace = false;
+		TimeScaleManager.timeScale (1);
 	}
 
 	public void Run ()

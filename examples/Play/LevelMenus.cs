@@ -93,8 +93,12 @@ public static class LevelMenus {
 		gui.settingsScrollView = Make.Obj ("SettingsScrollView", menu);
 		gui.settingsScrollView.transform.localPosition = new Vector3 (-250, -400, 0);
 		Make.Add<UIGrid> ("SettingsGrid", gui.settingsScrollView.transform);
-		// Last, so that the menu's Start calls have run when a race started from the selection hides the menu.
-		GameObject play = Button ("PlayBut", menu, 0, -300, false);
+	}
+
+	// Made last in the level scene, so that the Start calls that read saved values (the menu's, GameoverBonusManager's
+	// race count) have run when a race started from the selection begins in PlayBut.Start.
+	public static void PlayButton () {
+		GameObject play = Button ("PlayBut", EngineHost.FindAny ("MainMenu").transform, 0, -300, false);
 		play.AddComponent<PlayBut> ();
 		play.AddComponent<PlayButAnim> ();
 	}

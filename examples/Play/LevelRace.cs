@@ -53,11 +53,6 @@ public static class LevelRace {
 	}
 
 	public static void Build (string level) {
-		// A level starts at normal time and pitch: a game over leaves both at 0, and the buttons that reload the
-		// level (MenuBut, the gift's buttons) do not restore them.
-		TimeScaleManager.timeScale (1);
-		if (MusicPitchManager.instance != null)
-			MusicPitchManager.instance.GetComponent<AudioSource> ().pitch = 1;
 		GameObject root = EngineHost.FindAny ("UIRoot");
 		Transform ui = root != null ? root.transform : B.Obj ("UIRoot", null).transform;
 		Camera uiCamera = ui.GetComponentInChildren<Camera> ();
@@ -82,6 +77,11 @@ public static class LevelRace {
 		model.AddComponent<Collider> ();
 		Mesh (animal + "Eyes", model.transform, animal + "_default");
 		EnergyLevelManager energy = B.Add<EnergyLevelManager> ("EnergyLevelManager", null);
+		// The race's length: the level's first animal (speed 3 or 4, on the player's 10) covers the 10% that brings the
+		// boss in 21 to 23 s.
+		ProgressManager progress = B.Add<ProgressManager> ("ProgressManager", null);
+		progress.player = player;
+		progress.length = 3000;
 
 		// Pursuers: cop0 a police car, cop1 a native on foot; the boss, tagged Boss.
 		GameObject body, blast, fire;

@@ -154,8 +154,23 @@ public static class Program {
 		return s;
 	}
 
-	// Invokes a static delegate field (or field-like event) of a game class, for the events whose raisers are missing.
+	// The static actions that nothing in the game raises: the only ones that raise may call.
+	static readonly string[] Raisable = { "GameOverManager.gameOverEnable", "PauseManager.pauseActive",
+		"ContinueGameManager.activeContinueMode", "ContinueGameManager.runContinue", "KrolHealthManager.bossKill",
+		"BomzhHealthManager.bossKill", "SharkHealthManager.bossKill", "ScorpionHealthManager.bossKill",
+		"BlackWidowHealthManager.bossKill", "BossHealthManager.bossKill", "PersonManager.HealthDefault",
+		"AIGenerator_Winter.killAI", "AIGenerator_City.killAI", "AIGenerator_Jungle.killAI", "AIGenerator_Ocean.killAI",
+		"AIGenerator_Desert.killAI", "FollowCameraToPlayer.disableFollow", "FollowCameraToPlayer.RotationRight",
+		"FollowCameraToPlayer.RotationLeft", "FollowCameraToPlayer.RotationToCenter", "FollowCameraToPlayer.RotationToRight",
+		"FollowCameraToPlayer.RotationToLeft", "GameMenuManager.disableMenu", "CameraEffectsManager.runEffect_0",
+		"LoadLevelManager.loadLevel" };
+
+	// Invokes a static action of a game class, for the events whose raisers are missing.
 	static void Raise (string target, string arg) {
+		if (Array.IndexOf (Raisable, target) < 0) {
+			Console.WriteLine (target + " is not one of the events that nothing in the game raises; refused");
+			return;
+		}
 		int dot = target.LastIndexOf ('.');
 		Type type = dot > 0 ? typeof (RaceManager).Assembly.GetType (target.Substring (0, dot)) : null;
 		FieldInfo field = type == null ? null : type.GetField (target.Substring (dot + 1), BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);

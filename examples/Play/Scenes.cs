@@ -108,5 +108,6 @@ public static class Scenes {
 	public static void Level (string level) {
 		LevelMenus.Build (level);
 		LevelRace.Build (level);
+		LevelMenus.PlayButton ();
 	}
 }

@@ -360,9 +360,17 @@ namespace UnityEngine
 			return Invoke (mb, m, arg);
 		}
 
+		// SendMessage without a value: a method that needs one is not called.
+		internal static readonly object NoValue = new object ();
+
 		internal static object CallByName (MonoBehaviour mb, string name, object arg)
 		{
-			return Call (mb, name, arg);
+			MethodInfo m = Method (mb.GetType (), name);
+			if (m != null && arg == NoValue && m.GetParameters ().Length == 1) {
+				Debug.LogError ("Failed to call function " + name + " of class " + mb.GetType ().Name + "\nCalling function " + name + " with no parameters but the function requires 1.");
+				return null;
+			}
+			return Call (mb, name, arg == NoValue ? null : arg);
 		}
 
 		static object Invoke (MonoBehaviour mb, MethodInfo m, object arg)

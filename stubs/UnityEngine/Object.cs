@@ -175,7 +175,7 @@ namespace UnityEngine
 
 		public void SendMessage (string methodName)
 		{
-			SendMessage (methodName, null);
+			SendMessage (methodName, EngineHost.NoValue);
 		}
 
 		public void SendMessage (string methodName, object value)
@@ -217,7 +217,7 @@ namespace UnityEngine
 
 		public void SendMessage (string methodName)
 		{
-			owner.SendMessage (methodName, null);
+			owner.SendMessage (methodName, EngineHost.NoValue);
 		}
 
 		public void SendMessage (string methodName, object value)

@@ -1,5 +1,4 @@
 using System;
-using System.Globalization;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -26,18 +25,38 @@ public class ChaseTests : GameTest
 		Assert.True (Vector3.Distance (at, Obj (name).transform.position) < 0.1f, name + " at " + Obj (name).transform.position);
 	}
 
-	void Report (float percent)
+	// The generator's own rules: the test reports the progress and the player stands.
+	internal static void Hold ()
 	{
-		Do ("raise ProgressManager.progress " + percent.ToString (CultureInfo.InvariantCulture));
+		Obj ("ProgressManager").GetComponent<ProgressManager> ().enabled = false;
+		Obj ("AnimalPlayer").GetComponent<PlayerPhysicsManager> ().enabled = false;
 	}
 
+	internal static void Report (float percent)
+	{
+		ProgressManager.progress (percent);
+		EngineHost.Run (0.05f);
+	}
+
+	// Runs frames until the object shows (and a few after); the game's time when it showed.
+	static float Until (string name)
+	{
+		for (int i = 0; i < 3600 && !Shown (name); i++)
+			EngineHost.Step ();
+		Assert.True (Shown (name));
+		float at = Time.frameCount * EngineHost.step;
+		EngineHost.Run (0.05f);
+		return at;
+	}
+
+	// Winter's first animal runs at 10 + 3 over a length of 3000: 2% at 4.6 s, 5% at 11.5 s, 10% at 23 s.
 	[Fact]
-	public void ChaseGrowsWithProgressUpToTheBoss ()
+	public void ChaseGrowsWithTheRaceUpToTheBoss ()
 	{
 		Start ();
 		Do ("click PlayBut");
-		Do ("raise ProgressManager.progress 3");
-		Assert.True (Shown ("Star0Lit"));
+		float start = Time.frameCount * EngineHost.step;
+		Assert.InRange (Until ("Star0Lit") - start, 4.5f, 4.7f);
 		Assert.True (Obj ("Star0Lit").transform.localScale.x > 1);
 		Assert.True (Shown ("AttentionLabel"));
 		Assert.Contains (Text ("AttentionLabel"), Enumerable.Range (0, 6).Select (i => Words.GetWords ("warning_0_" + i)));
@@ -48,15 +67,14 @@ public class ChaseTests : GameTest
 		Do ("wait 3.5");
 		Assert.Equal (1, Spawns ());
 		GameObject cop = Obj ("cop0(Clone)"), player = Obj ("AnimalPlayer");
-		Do ("wait 1");
-		Assert.InRange (Vector3.Distance (cop.transform.position, player.transform.position), 1, 29.5f);
-
-		Do ("raise ProgressManager.progress 6");
-		Assert.True (Shown ("Star1Lit"));
+		Assert.InRange (Until ("Star1Lit") - start, 11.4f, 11.6f);
 		Assert.False (Shown ("BossIndicator"));
-		Do ("raise ProgressManager.progress 11");
-		Assert.True (Shown ("Star2Lit"));
-		Near (new Vector3 (0, 0, -30), "Boss(Clone)");
+		// The pursuer eases up from standing to the player's speed and 50/speed more: it falls back, then closes in.
+		Do ("wait 3");
+		Assert.InRange (Vector3.Distance (cop.transform.position, player.transform.position), 1, 29.5f);
+		Assert.InRange (Until ("Star2Lit") - start, 23f, 23.2f);
+		// The boss comes 30 behind the player at the 10% mark (300).
+		Assert.InRange (Vector3.Distance (new Vector3 (0, 0, 270), Obj ("Boss(Clone)").transform.position), 0, 0.5f);
 		Assert.True (Shown ("GunManager"));
 		Assert.True (Shown ("BossIndicator"));
 		Do ("wait 1");
@@ -73,15 +91,31 @@ public class ChaseTests : GameTest
 		NoErrors ();
 	}
 
+	// The best of each level is saved as the race goes, and a shorter race leaves it.
+	[Fact]
+	public void BestProgressIsSavedAndNotLowered ()
+	{
+		Start ();
+		Do ("click PlayBut");
+		Do ("wait 10");
+		Do ("click MenuBut");
+		float best = PlayerPrefs.GetFloat ("Level_WintertopScore");
+		Assert.InRange (best, 4.3f, 4.45f);
+		Do ("click PlayBut");
+		Do ("wait 2");
+		Assert.Equal (best, PlayerPrefs.GetFloat ("Level_WintertopScore"));
+	}
+
 	// A report advances one stage however high it is; the boss comes at the third, and never again.
 	[Fact]
 	public void OneStagePerReportAndOneBossAGame ()
 	{
 		Start ();
 		Do ("click PlayBut");
+		Hold ();
 		for (int i = 0; i < 3; i++) {
 			Assert.Null (EngineHost.Find ("Boss(Clone)"));
-			Do ("raise ProgressManager.progress 45");
+			Report (45);
 			Assert.True (Shown ("Star" + i + "Lit"));
 			if (i < 2)
 				Assert.False (Shown ("Star" + (i + 1) + "Lit"));
@@ -89,7 +123,7 @@ public class ChaseTests : GameTest
 		Obj ("Boss(Clone)").name = "Boss1";
 		Do ("raise KrolHealthManager.bossKill");
 		for (int i = 0; i < 6; i++)
-			Do ("raise ProgressManager.progress 90");
+			Report (90);
 		Assert.Null (EngineHost.FindAny ("Boss(Clone)"));
 	}
 
@@ -99,13 +133,14 @@ public class ChaseTests : GameTest
 	{
 		Start ();
 		Do ("click PlayBut");
+		Hold ();
 		Obj ("AnimalPlayer").transform.position = new Vector3 (10, 0, 100);
-		Do ("raise ProgressManager.progress 3");
+		Report (3);
 		NextSpawn ();
 		Near (new Vector3 (10, 0, 70), "cop0(Clone)");
 		Do ("wait 30");
 		Assert.Equal (4, Spawns ());
-		Do ("raise ProgressManager.progress 6");
+		Report (6);
 		Do ("wait 30");
 		Assert.Equal (5, Spawns ());
 	}
@@ -122,6 +157,7 @@ public class ChaseTests : GameTest
 	{
 		Start ();
 		Do ("click PlayBut");
+		Hold ();
 		typeof (LevelRace).GetMethod ("Generator").MakeGenericMethod (generator).Invoke (null, null);
 		Obj ("AnimalPlayer").transform.position = new Vector3 (10, 0, 100);
 		float[] at = { t0, t1, t2 };

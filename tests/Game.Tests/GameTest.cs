@@ -33,7 +33,7 @@ public abstract class GameTest
 		Assert.StartsWith ("Level_", SceneManager.GetActiveScene ().name);
 	}
 
-	// One host command ("click PlayBut", "center Level_Jungle", "raise ProgressManager.progress 25" ...), then a few frames.
+	// One host command ("click PlayBut", "center Level_Jungle", "raise GameOverManager.gameOverEnable" ...), then a few frames.
 	protected void Do (string command)
 	{
 		Program.Command (command.Split (' '));

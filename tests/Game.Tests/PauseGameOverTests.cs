@@ -108,7 +108,7 @@ public class PauseGameOverTests : GameTest
 		Assert.Equal (1f, Time.timeScale);
 	}
 
-	// Counted at each race start and saved: race 4 has no gift, race 5 (after a reload) has.
+	// Counted at each race start and saved: race 4 has no gift, race 5 (after a reload, at normal time and pitch) has.
 	[Fact]
 	public void FreeGiftIsOfferedOnEveryFifthRace ()
 	{
@@ -116,8 +116,11 @@ public class PauseGameOverTests : GameTest
 		Do ("click PlayBut");
 		Do ("raise GameOverManager.gameOverEnable");
 		Assert.False (Offered ("GiftOpenBut"));
+		Do ("wait 2");
 		Do ("click MenuBut");
 		Do ("click PlayBut");
+		Assert.Equal (1f, Time.timeScale);
+		Assert.Equal (1f, EngineHost.FindAny ("MusicManager").GetComponent<AudioSource> ().pitch);
 		Assert.Equal (5, PlayerPrefs.GetInt ("raceCount"));
 		Do ("raise GameOverManager.gameOverEnable");
 		Assert.True (Offered ("GiftOpenBut"));

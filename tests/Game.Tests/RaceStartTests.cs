@@ -13,7 +13,7 @@ public class RaceStartTests : GameTest
 	[Fact]
 	public void SelectionSavesTheChoiceLoadsThroughEmptyLevelAndStartsTheRace ()
 	{
-		Start ("Level_Jungle_open", 1, "animal_6_open", 1);
+		Start ("Level_Jungle_open", 1, "animal_6_open", 1, "raceCount", 5);
 		Do ("click OpenLevelsAndAnimalsBut");
 		Do ("wait 1.2");
 		Do ("center Level_Jungle");
@@ -37,6 +37,12 @@ public class RaceStartTests : GameTest
 		Assert.False (Shown ("MainMenu"));
 		Assert.True (Shown ("GameMenu"));
 		Assert.True (Logged ("Sound: music_jungle (loop)"));
+		// The saved race count was read before the race began: the sixth race offers no first-race gift.
+		Assert.Equal (6, PlayerPrefs.GetInt ("raceCount"));
+		Do ("raise GameOverManager.gameOverEnable");
+		Do ("wait 2");
+		Assert.True (Shown ("GameOverMenu"));
+		Assert.False (Obj ("GiftOpenBut").activeSelf);
 		NoErrors ();
 	}
 
@@ -86,7 +92,7 @@ public class RaceStartTests : GameTest
 		Start ("Level_Winter_AnimalIndex", 1);
 		Do ("click PlayBut");
 		Assert.Equal (new Vector3 (10 + 4, 1 + 7 - 3, 4), Stats ());
-		Do ("raise RaceManager.runRace");
+		RaceManager.runRace ();
 		Assert.Equal (new Vector3 (10 + 8, 1 + 8, 8), Stats ());
 	}
 }

@@ -81,12 +81,12 @@ public class StoreTests : GameTest
 	{
 		Start ();
 		OpenMenu ();
-		Do ("raise IAP.purchaseComplete level _city");
+		IAP.purchaseComplete ("level _city");
 		Assert.True (Open ("Level_City"));
 		Assert.False (Open ("Level_Ocean"));
-		Do ("raise IAP.purchaseComplete animal_ haski_bat");
+		IAP.purchaseComplete ("animal_ haski_bat");
 		Assert.Equal (1, PlayerPrefs.GetInt ("animal_2_open"));
-		Do ("raise IAP.purchaseComplete remove_ ads ");
+		IAP.purchaseComplete ("remove_ ads ");
 		Assert.True (BannerStateManager.instance.IsAdDisabled ());
 	}
 

@@ -8,7 +8,8 @@ public class WreckTests : GameTest
 	{
 		Start ();
 		Do ("click PlayBut");
-		Do ("raise ProgressManager.progress 3");
+		ChaseTests.Hold ();
+		ChaseTests.Report (3);
 		// The first stage's four places, one pursuer every 4 s for this animal.
 		Do ("wait 17");
 		Assert.Equal (4, ChaseTests.Spawns ());
