@@ -13,11 +13,13 @@ public class ProgressManager : MonoBehaviour
 	public float length;
 
 	private Vector3 startPos;
+	private string key;
 
 	// The player moves only while the race runs, so where it stands now is where the race starts.
 	void Start ()
 	{
 		startPos = player.transform.position;
+		key = SceneManager.GetActiveScene ().name + "topScore";
 	}
 
 	void Update ()
@@ -31,7 +33,6 @@ public class ProgressManager : MonoBehaviour
 			progress (percent);
 
 		// A shorter race never lowers the saved best.
-		string key = SceneManager.GetActiveScene ().name + "topScore";
 		if (percent > PlayerPrefs.GetFloat (key))
 			PlayerPrefs.SetFloat (key, percent);
 	}

@@ -7,7 +7,7 @@ using UnityEngine.SceneManagement;
 
 public static class Program {
 
-	const string Help = "Commands: click NAME | key escape | center NAME | wait SECONDS | show NAME | send NAME METHOD | raise Class.field [arg] | quit";
+	const string Help = "Commands: click NAME | key escape | center NAME | wait SECONDS | show NAME | send NAME METHOD | raise Class.field | quit";
 
 	public static void Main (string[] args) {
 		// Saved values to start from, e.g. coins=5000 Level_JungletopScore=30 levelName=Level_City.
@@ -63,7 +63,7 @@ public static class Program {
 			EngineHost.PressKey (KeyCode.Escape);
 			EngineHost.Step ();
 		} else if (w [0] == "raise" && arg != null) {
-			Raise (arg, w.Length > 2 ? string.Join (" ", w, 2, w.Length - 2) : null);
+			Raise (arg);
 		} else if ((w [0] == "click" || w [0] == "center" || w [0] == "show") && arg != null || w [0] == "send" && w.Length > 2) {
 			GameObject go = Lookup (arg, w [0] == "show");
 			if (go == null) {
@@ -154,7 +154,7 @@ public static class Program {
 		return s;
 	}
 
-	// The static actions that nothing in the game raises: the only ones that raise may call.
+	// The static actions that nothing in the game raises (all without arguments): the only ones that raise may call.
 	static readonly string[] Raisable = { "GameOverManager.gameOverEnable", "PauseManager.pauseActive",
 		"ContinueGameManager.activeContinueMode", "ContinueGameManager.runContinue", "KrolHealthManager.bossKill",
 		"BomzhHealthManager.bossKill", "SharkHealthManager.bossKill", "ScorpionHealthManager.bossKill",
@@ -166,31 +166,20 @@ public static class Program {
 		"LoadLevelManager.loadLevel" };
 
 	// Invokes a static action of a game class, for the events whose raisers are missing.
-	static void Raise (string target, string arg) {
+	static void Raise (string target) {
 		if (Array.IndexOf (Raisable, target) < 0) {
 			Console.WriteLine (target + " is not one of the events that nothing in the game raises; refused");
 			return;
 		}
 		int dot = target.LastIndexOf ('.');
-		Type type = dot > 0 ? typeof (RaceManager).Assembly.GetType (target.Substring (0, dot)) : null;
-		FieldInfo field = type == null ? null : type.GetField (target.Substring (dot + 1), BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
-		if (field == null || !typeof (Delegate).IsAssignableFrom (field.FieldType)) {
-			Console.WriteLine ("No static action " + target);
-			return;
-		}
-		Delegate action = (Delegate)field.GetValue (null);
+		Type type = typeof (RaceManager).Assembly.GetType (target.Substring (0, dot));
+		Action action = (Action)type.GetField (target.Substring (dot + 1)).GetValue (null);
 		if (action == null) {
 			Console.WriteLine (target + " has no listener");
 			return;
 		}
-		ParameterInfo[] ps = field.FieldType.GetMethod ("Invoke").GetParameters ();
-		if (ps.Length > 1 || ps.Length == 1 && arg == null) {
-			Console.WriteLine (target + " takes " + ps.Length + " argument(s)");
-			return;
-		}
-		object[] values = ps.Length == 0 ? null : new object[] { Convert.ChangeType (arg, ps [0].ParameterType, CultureInfo.InvariantCulture) };
 		try {
-			action.DynamicInvoke (values);
+			action.DynamicInvoke ();
 		} catch (TargetInvocationException e) {
 			Console.WriteLine ("Exception: " + e.InnerException.GetType ().Name + ": " + e.InnerException.Message + "\n" + e.InnerException.StackTrace);
 		}

@@ -365,16 +365,17 @@ namespace UnityEngine
 
 		internal static object CallByName (MonoBehaviour mb, string name, object arg)
 		{
-			MethodInfo m = Method (mb.GetType (), name);
-			if (m != null && arg == NoValue && m.GetParameters ().Length == 1) {
-				Debug.LogError ("Failed to call function " + name + " of class " + mb.GetType ().Name + "\nCalling function " + name + " with no parameters but the function requires 1.");
-				return null;
-			}
-			return Call (mb, name, arg == NoValue ? null : arg);
+			return Call (mb, name, arg);
 		}
 
 		static object Invoke (MonoBehaviour mb, MethodInfo m, object arg)
 		{
+			if (arg == NoValue && m.GetParameters ().Length == 1) {
+				Debug.LogError ("Failed to call function " + m.Name + " of class " + mb.GetType ().Name + "\nCalling function " + m.Name + " with no parameters but the function requires 1.");
+				return null;
+			}
+			if (arg == NoValue)
+				arg = null;
 			try {
 				return m.Invoke (mb, m.GetParameters ().Length == 1 ? new object[] { arg } : null);
 			} catch (TargetInvocationException e) {
