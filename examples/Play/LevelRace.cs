@@ -237,6 +237,10 @@ public static class LevelRace {
 		gift.loadLevelsAndAnimalsBut = Off (But<GiftOpenLevelsAndAnimalsBut> ("GiftOpenLevelsAndAnimalsBut", giftMenu.transform).gameObject);
 
 		World (prefabs, player);
+		// The jungle's obstacles, one per tag its effects manager tells apart, named after the tag.
+		if (level == "Level_Jungle")
+			foreach (string tag in new[] { "Side_L", "Side_R", "Barrier_type0", "Barrier_type1" })
+				B.Obj (tag, null).tag = tag;
 	}
 
 	static GameObject PlaceText (string name, Transform parent, GameObject target, Camera cam, Camera uiCamera) {

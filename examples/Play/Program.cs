@@ -7,7 +7,7 @@ using UnityEngine.SceneManagement;
 
 public static class Program {
 
-	const string Help = "Commands: click NAME | key escape | center NAME | wait SECONDS | show NAME | send NAME METHOD | raise Class.field | quit";
+	const string Help = "Commands: click NAME | key escape | center NAME | wait SECONDS | show NAME | send NAME METHOD [OBJECT] | raise Class.field | quit";
 
 	public static void Main (string[] args) {
 		// Saved values to start from, e.g. coins=5000 Level_JungletopScore=30 levelName=Level_City.
@@ -70,6 +70,13 @@ public static class Program {
 				Console.WriteLine ("No " + (w [0] == "show" ? "" : "active ") + "object named " + arg);
 			} else if (w [0] == "click") {
 				go.SendMessage ("OnClick");
+			} else if (w [0] == "send" && w.Length > 3) {
+				GameObject value = Lookup (w [3], true);
+				if (value == null) {
+					Console.WriteLine ("No object named " + w [3]);
+				} else {
+					go.SendMessage (w [2], value);
+				}
 			} else if (w [0] == "send") {
 				go.SendMessage (w [2]);
 			} else if (w [0] == "show") {

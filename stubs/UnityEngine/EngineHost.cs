@@ -360,7 +360,7 @@ namespace UnityEngine
 			return Invoke (mb, m, arg);
 		}
 
-		// SendMessage without a value: a method that needs one is not called.
+		// SendMessage without a value, or with one its method can't take: the method is not called.
 		internal static readonly object NoValue = new object ();
 
 		internal static object CallByName (MonoBehaviour mb, string name, object arg)
@@ -370,14 +370,16 @@ namespace UnityEngine
 
 		static object Invoke (MonoBehaviour mb, MethodInfo m, object arg)
 		{
-			if (arg == NoValue && m.GetParameters ().Length == 1) {
-				Debug.LogError ("Failed to call function " + m.Name + " of class " + mb.GetType ().Name + "\nCalling function " + m.Name + " with no parameters but the function requires 1.");
+			ParameterInfo[] p = m.GetParameters ();
+			string given = arg == NoValue ? "no parameters" : arg == null ? null : "a value of type " + arg.GetType ().Name;
+			if (p.Length == 1 && given != null && (arg == NoValue || !p [0].ParameterType.IsInstanceOfType (arg))) {
+				Debug.LogError ("Failed to call function " + m.Name + " of class " + mb.GetType ().Name + "\nCalling function " + m.Name + " with " + given + " but the function requires " + (arg == NoValue ? "1" : p [0].ParameterType.Name) + ".");
 				return null;
 			}
 			if (arg == NoValue)
 				arg = null;
 			try {
-				return m.Invoke (mb, m.GetParameters ().Length == 1 ? new object[] { arg } : null);
+				return m.Invoke (mb, p.Length == 1 ? new object[] { arg } : null);
 			} catch (TargetInvocationException e) {
 				Report (e.InnerException);
 				return null;

@@ -112,14 +112,47 @@ public class WreckTests : GameTest
 	public void KillTextNamesTheKiller ()
 	{
 		Start ();
-		WhoKilledManager who = WhoKilledManager.instance;
-		who.Manager (Obj ("cop1"));
+		Do ("send WhoKilledManager Manager cop1");
 		Assert.Equal ("A native caught you!", Text ("WhoKilledLabel"));
-		who.Manager (Obj ("Boss"));
+		Do ("send WhoKilledManager Manager Boss");
 		Assert.Equal ("The giant rabbit beat you!", Text ("WhoKilledLabel"));
-		who.Manager (Obj ("AnimalPlayer"));
-		who.Manager (null);
+		Do ("send WhoKilledManager Manager AnimalPlayer");
+		WhoKilledManager.instance.Manager (null);
 		Assert.Equal ("The giant rabbit beat you!", Text ("WhoKilledLabel"));
 		Assert.True (Logged ("Warning: NameKillObjectsManager не найден"));
+	}
+
+	static bool Spawned (string name)
+	{
+		return Program.Lookup (name, true) != null;
+	}
+
+	// A hit bursts a crash on the player and a blast at its place; in the jungle the effects follow the tag of what
+	// was hit, and an untagged object spawns none.
+	[Fact]
+	public void HitBurstsEffectsAtThePlayer ()
+	{
+		Start ();
+		Do ("click PlayBut");
+		Do ("send DynamicEffectsManager effetcManager cop1");
+		Transform player = Obj ("AnimalPlayer").transform;
+		Assert.Equal (new Vector3 (0, 0.35f, 0), Obj ("Crash0(Clone)").transform.localPosition);
+		Assert.Same (player, Obj ("Crash0(Clone)").transform.parent.parent);
+		Vector3 blast = Obj ("Blast(Clone)").transform.position;
+		Assert.Equal (0.5f, blast.y);
+		Assert.InRange (player.position.z - blast.z, 0, 1);
+		Do ("send IAP OnPurchaseSucceeded cop0");
+		Assert.Contains (EngineHost.Log, l => l.EndsWith ("with a value of type GameObject but the function requires String."));
+
+		EngineHost.Reset ();
+		Start ("levelName", "Level_Jungle");
+		Do ("click PlayBut");
+		Do ("send DynamicEffectsJungleManager effetcManager AnimalPlayer");
+		Assert.False (Spawned ("Crash0(Clone)") || Spawned ("Crash1(Clone)") || Spawned ("Blast(Clone)"));
+		Do ("send DynamicEffectsJungleManager effetcManager Side_L");
+		Assert.Equal (-0.01f, Obj ("Crash1(Clone)").transform.position.y);
+		Assert.True (Spawned ("Blast(Clone)") && !Spawned ("Crash0(Clone)"));
+		Do ("send DynamicEffectsJungleManager effetcManager Barrier_type0");
+		Assert.True (Spawned ("Crash0(Clone)"));
 	}
 }
