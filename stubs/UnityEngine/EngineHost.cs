@@ -371,12 +371,12 @@ namespace UnityEngine
 		static object Invoke (MonoBehaviour mb, MethodInfo m, object arg)
 		{
 			ParameterInfo[] p = m.GetParameters ();
-			string given = arg == NoValue ? "no parameters" : arg == null ? null : "a value of type " + arg.GetType ().Name;
-			if (p.Length == 1 && given != null && (arg == NoValue || !p [0].ParameterType.IsInstanceOfType (arg))) {
-				Debug.LogError ("Failed to call function " + m.Name + " of class " + mb.GetType ().Name + "\nCalling function " + m.Name + " with " + given + " but the function requires " + (arg == NoValue ? "1" : p [0].ParameterType.Name) + ".");
+			bool noValue = arg == NoValue;
+			if (p.Length == 1 && (noValue || arg != null && !p [0].ParameterType.IsInstanceOfType (arg))) {
+				Debug.LogError ("Failed to call function " + m.Name + " of class " + mb.GetType ().Name + "\nCalling function " + m.Name + " with " + (noValue ? "no parameters" : "a value of type " + arg.GetType ().Name) + " but the function requires " + (noValue ? "1" : p [0].ParameterType.Name) + ".");
 				return null;
 			}
-			if (arg == NoValue)
+			if (noValue)
 				arg = null;
 			try {
 				return m.Invoke (mb, p.Length == 1 ? new object[] { arg } : null);

@@ -128,7 +128,7 @@ public class WreckTests : GameTest
 	}
 
 	// A hit bursts a crash on the player and a blast at its place; in the jungle the effects follow the tag of what
-	// was hit, and an untagged object spawns none.
+	// was hit (next test), and an untagged object spawns none.
 	[Fact]
 	public void HitBurstsEffectsAtThePlayer ()
 	{
@@ -143,8 +143,11 @@ public class WreckTests : GameTest
 		Assert.InRange (player.position.z - blast.z, 0, 1);
 		Do ("send IAP OnPurchaseSucceeded cop0");
 		Assert.Contains (EngineHost.Log, l => l.EndsWith ("with a value of type GameObject but the function requires String."));
+	}
 
-		EngineHost.Reset ();
+	[Fact]
+	public void JungleHitEffectsFollowTheTagOfWhatWasHit ()
+	{
 		Start ("levelName", "Level_Jungle");
 		Do ("click PlayBut");
 		Do ("send DynamicEffectsJungleManager effetcManager AnimalPlayer");
