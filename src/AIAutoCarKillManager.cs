@@ -16,7 +16,8 @@ public class AIAutoCarKillManager : MonoBehaviour {
 		blast.SetActive(true);
 		fire.SetActive(true);
 
-		AIGenerator.killAI.Invoke();
+		if (AIGenerator.killAI != null)
+			AIGenerator.killAI.Invoke();
 
 		if(aIAutoCarController != null){
 			// Destroying the controller ends its movement coroutines.

@@ -88,6 +88,7 @@ public class AIGenerator : MonoBehaviour {
         {
             NextLevelCop();
             StarActive(2);
+            ShowAttantion(2);
             // A boss killed before this point clears the flag, but this branch runs once, so only
             // one boss spawns per game.
             if(!isBossCreate)

@@ -45,8 +45,8 @@ public class AIGenerator_City : MonoBehaviour {
     }
 
     /// <summary>
-    /// Unlike the base generator, the last branch has no level check, so every call above 20
-    /// percent keeps raising the level and the cap without limit.
+    /// As in the base generator, each branch needs the previous level, so past 20 percent the
+    /// level and the cap rise once more and then stay.
     /// </summary>
     void ProgressLevel(float percent)
     {
@@ -72,7 +72,7 @@ public class AIGenerator_City : MonoBehaviour {
             if (!isBossCreate)
                 CreateBoss();
         }
-        else if (percent > 20)
+        else if (percent > 20 && levelCop == 3)
         {
             NextLevelCop();
         }

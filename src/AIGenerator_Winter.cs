@@ -51,7 +51,7 @@ public class AIGenerator_Winter : MonoBehaviour {
 
 	void ProgressLevel(float percent) {
 
-		// Stages run in order 0, 1, 2; each branch needs the levelCop value the previous one left,
+		// Stages run in order 0, 1, 2, 3; each branch needs the levelCop value the previous one left,
 		// so one progress report advances at most one stage.
 		if (percent > 2 && levelCop == 0 && !isRunCreator) {
 
@@ -86,7 +86,7 @@ public class AIGenerator_Winter : MonoBehaviour {
 
 			}
 
-		} else if (percent > 20) {
+		} else if (percent > 20 && levelCop == 3) {
 
 			NextLevelCop();
 

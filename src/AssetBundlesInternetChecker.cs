@@ -49,7 +49,7 @@ public class AssetBundlesInternetChecker : MonoBehaviour
             while (!www.isDone)
             {
                 // Gives up after maxLoadTime seconds of scaled time (10 by default). The request
-                // is then disposed and counted as offline.
+                // is counted as offline, and like every other one disposed after the check.
                 if (timer > maxLoadTime)
                 {
                     failed = true;
@@ -62,13 +62,13 @@ public class AssetBundlesInternetChecker : MonoBehaviour
 
             if (failed)
             {
-                www.Dispose();
                 isConnection = false;
             }
             else if (www.error == null)
                 isConnection = true;
             else
                 isConnection = false;
+            www.Dispose();
 
             // When on, listeners get the state after every probe. When off, they get it only when
             // it differs from the previous probe.

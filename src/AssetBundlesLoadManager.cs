@@ -94,6 +94,7 @@ public class AssetBundlesLoadManager : MonoBehaviour
     IEnumerator DownloadAndCache()
     {
         // Retries at once with no limit until the request succeeds. ErrorMessage has no body.
+        bool isStateRun = false;
         while (true)
         {
             if (isLoadingStreamingAssets)
@@ -105,10 +106,11 @@ public class AssetBundlesLoadManager : MonoBehaviour
                 www = WWW.LoadFromCacheOrDownload(url + "AssetBundles_1.0.0/" + Utility.GetPlatformName() + "/package", version);
             }
 
-            // Each retry starts another pair of these endless loops. They end only when this
-            // object is destroyed by the scene load.
-            if (!isCached)
+            // The first try starts this pair of endless loops, which follow each retry's request.
+            // They end only when this object is destroyed by the scene load.
+            if (!isCached && !isStateRun)
             {
+                isStateRun = true;
                 //Отображаем процесс загрузки
                 StartCoroutine(LoadingState());
 
@@ -124,6 +126,7 @@ public class AssetBundlesLoadManager : MonoBehaviour
             }
             else
             {
+                www.Dispose();
                 ErrorMessage();
             }
         }
@@ -159,6 +162,7 @@ public class AssetBundlesLoadManager : MonoBehaviour
             }
             else
             {
+                www.Dispose();
                 ErrorMessage();
             }
         }

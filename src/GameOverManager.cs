@@ -241,6 +241,7 @@ public class GameOverManager : MonoBehaviour
 				
 			yield return null;	
 		}
+		Destroy (tmpObj);
 			
 
 		// Cleared only after the time-scale ramp has finished.

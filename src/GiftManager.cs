@@ -56,6 +56,8 @@ public class GiftManager : MonoBehaviour
 		giftBG.SetActive (false);
 		menuContainer.SetActive (true);
 
+		if (giftWaitAnim != null)
+			StopCoroutine (giftWaitAnim);
 		giftWaitAnim = StartCoroutine (GiftWaitAnim ());
 	}
 

@@ -17,6 +17,7 @@ public class InterstitialManager : MonoBehaviour
 
     string thisNameScene = string.Empty;
     string tmpNameScene = string.Empty;
+    Coroutine manager;
 
     void Start()
     {
@@ -52,8 +53,7 @@ public class InterstitialManager : MonoBehaviour
 
             if (!isException && isNameSceneReady && isShow)
             {
-                // Cleared before the wait, so other running Manager loops that share the flag do
-                // not show an ad as well.
+                // Cleared before the wait, so one request shows one ad.
                 isShow = false;
 
                 yield return StartCoroutine(WaitForRealSeconds(0.1f));
@@ -77,7 +77,10 @@ public class InterstitialManager : MonoBehaviour
         tmpNameScene = GetNameActiveScene();
 
         isShow = true;
-        StartCoroutine(Manager());
+        // A loop left by an earlier request would keep its latched readiness, so only this one runs.
+        if (manager != null)
+            StopCoroutine(manager);
+        manager = StartCoroutine(Manager());
     }
 
     IEnumerator WaitForRealSeconds(float delay)

@@ -26,13 +26,15 @@ public class LoadingProgress : MonoBehaviour
     void OnDisable()
     {
         AssetBundlesLoadManager.loadingProgress -= Manager;
+        // Deactivation stops AnimLoader, so the next progress event starts it again.
+        isRun = false;
     }
 
     public void Manager(float progress)
     {
         progressLoad = progress;
 
-        // Only one AnimLoader ever runs. Later events only update progressLoad.
+        // Only one AnimLoader runs while enabled. Later events only update progressLoad.
         if (!isRun)
         {
             isRun = true;

@@ -146,14 +146,14 @@ public class ChaseTests : GameTest
 	}
 
 	// Each level's own generator in the base's place: its thresholds (a report at one does not pass it), the
-	// pursuers at the diagonal corners, the warning (with a text only in winter), one boss.
+	// pursuers at the diagonal corners, the warning (with a text only in winter), one boss, a cap that stops rising.
 	[Theory]
-	[InlineData (typeof (AIGenerator_Winter), 2f, 5f, 10f)]
-	[InlineData (typeof (AIGenerator_City), 2f, 5f, 10f)]
-	[InlineData (typeof (AIGenerator_Jungle), 0.5f, 3f, 5f)]
-	[InlineData (typeof (AIGenerator_Ocean), 0.5f, 3f, 5f)]
-	[InlineData (typeof (AIGenerator_Desert), 0.5f, 3f, 5f)]
-	public void LevelGeneratorsKeepTheirThresholdsCornersAndOneBoss (Type generator, float t0, float t1, float t2)
+	[InlineData (typeof (AIGenerator_Winter), 2f, 5f, 10f, 7)]
+	[InlineData (typeof (AIGenerator_City), 2f, 5f, 10f, 7)]
+	[InlineData (typeof (AIGenerator_Jungle), 0.5f, 3f, 5f, 6)]
+	[InlineData (typeof (AIGenerator_Ocean), 0.5f, 3f, 5f, 6)]
+	[InlineData (typeof (AIGenerator_Desert), 0.5f, 3f, 5f, 6)]
+	public void LevelGeneratorsKeepTheirThresholdsCornersAndOneBoss (Type generator, float t0, float t1, float t2, int cap)
 	{
 		Start ();
 		Do ("click PlayBut");
@@ -182,5 +182,7 @@ public class ChaseTests : GameTest
 		for (int i = 0; i < 4; i++)
 			Report (90);
 		Assert.Null (EngineHost.FindAny ("Boss(Clone)"));
+		Do ("wait 30");
+		Assert.Equal (cap, Spawns ());
 	}
 }
