@@ -31,15 +31,15 @@ public class AnimalAlphaManager : MonoBehaviour {
 			prevCenterObj = obj;
 			// All children are dimmed first so the previous selection goes back to the alpha
 			// material before the new one is lit.
-			DefaultScale ();
-			SelectObjScale (obj);
+			DefaultMaterial ();
+			SelectObjMaterial (obj);
 
 		}
 
 	}
 
 	// Выбранный игровой объект
-	void SelectObjScale(GameObject obj) {
+	void SelectObjMaterial(GameObject obj) {
 
 		obj.transform.GetChild (0).gameObject.GetComponent<MeshRenderer> ().material = mat_default;
 
@@ -48,7 +48,7 @@ public class AnimalAlphaManager : MonoBehaviour {
 	/// <summary>
 	/// Сделать всех полупрозрачными
 	/// </summary>
-	void DefaultScale() {
+	void DefaultMaterial() {
 
 		for (int i = 0; i < transform.childCount; i++) {
 

@@ -59,12 +59,12 @@ public class DynamicEffectsJungleManager : MonoBehaviour {
 	/// </summary>
 	public void blastEffetc(GameObject obj){
 
-		GameObject tempCrash = Instantiate(blastPrefab) as GameObject;
+		GameObject tempBlast = Instantiate(blastPrefab) as GameObject;
 
 		Vector3 temppos = player.transform.position;
 		temppos.y = 0.5f;
-		tempCrash.transform.position = temppos;
-		tempCrash.SetActive(true);
+		tempBlast.transform.position = temppos;
+		tempBlast.SetActive(true);
 
 	}
 

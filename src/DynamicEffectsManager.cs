@@ -56,12 +56,12 @@ public class DynamicEffectsManager : MonoBehaviour {
 	/// </summary>
 	public void blastEffetc(GameObject obj){
 
-		GameObject tempCrash = Instantiate(blastPrefab) as GameObject;
+		GameObject tempBlast = Instantiate(blastPrefab) as GameObject;
 
 		Vector3 temppos = player.transform.position;
 		temppos.y = 0.5f;
-		tempCrash.transform.position = temppos;
-		tempCrash.SetActive(true);
+		tempBlast.transform.position = temppos;
+		tempBlast.SetActive(true);
 
 	}
 

@@ -13,10 +13,10 @@ public class IceCubeRandom : MonoBehaviour
 		// Each axis is drawn on its own, so scale is usually uneven, for example 15 × 25 × 18.
 		// With the defaults, each angle falls in 0 to 180.
 		Vector3 randomScale = new Vector3 (Random.Range (minScale, maxScale), Random.Range (minScale, maxScale), Random.Range (minScale, maxScale));
-		Vector3 randomEnglarACngularle = new Vector3 (Random.Range (minAngle, maxAngle), Random.Range (minAngle, maxAngle), Random.Range (minAngle, maxAngle));
+		Vector3 randomAngle = new Vector3 (Random.Range (minAngle, maxAngle), Random.Range (minAngle, maxAngle), Random.Range (minAngle, maxAngle));
 
 		gameObject.transform.localScale = randomScale;
-		gameObject.transform.localEulerAngles = randomEnglarACngularle;
+		gameObject.transform.localEulerAngles = randomAngle;
 	}
 
 	public float minAngle;
