@@ -31,8 +31,7 @@ public class AnimalCharacteristicsController : MonoBehaviour
     }
 
     void SpeedManager() {
-       float tmpSpeed = player.speed;
-       player.speed = tmpSpeed + speed;
+       player.speed += speed;
     }
 
     /// <summary>
@@ -40,12 +39,10 @@ public class AnimalCharacteristicsController : MonoBehaviour
     /// police above 7 shortens it.
     /// </summary>
     void PoliceManager() {
-       float tmpAIGenerator = aiGenerator.timeGeneration;
-       aiGenerator.timeGeneration = tmpAIGenerator + (7 - police);
+       aiGenerator.timeGeneration += 7 - police;
     }
 
     void CapacityManager() {
-       float tmpEnergy = energy.time;
-       energy.time = tmpEnergy + capacity;
+       energy.time += capacity;
     }
 }

@@ -76,8 +76,8 @@ public class AnimalTextManager : MonoBehaviour {
 		}
 
 		// Размер бегущей строки
-		grid.GetComponent<UIWrapContent>().itemSize = (int)grid.transform.GetChild (0).gameObject.GetComponent<UILabel>().width + 200;
-		grid.GetComponent<UIGrid>().cellWidth = (int)grid.transform.GetChild (0).gameObject.GetComponent<UILabel>().width + 200;
+		grid.GetComponent<UIWrapContent>().itemSize = grid.transform.GetChild (0).gameObject.GetComponent<UILabel>().width + 200;
+		grid.GetComponent<UIGrid>().cellWidth = grid.transform.GetChild (0).gameObject.GetComponent<UILabel>().width + 200;
 		// Enabling UIGrid makes it lay out its children again with the new cell width.
 		grid.GetComponent<UIGrid>().enabled = true;
 

@@ -95,11 +95,7 @@ public class GameOverManager : MonoBehaviour
 		deadAnimalAnim = StartCoroutine (DeadAnimalAnim ());
 
 
-		float timeScale;
-
-		timeScale = 0;
-
-		TimeScaleManager.timeScale (timeScale);
+		TimeScaleManager.timeScale (0);
 
 
 		// Time scale is 0 here, so any wait must use real time.

@@ -49,10 +49,8 @@ public class GunManager : MonoBehaviour {
 		tempObject.transform.localPosition = new Vector3(-0.0785f, 0.1052f, 0.1965f);
 		tempObject.transform.localEulerAngles = Vector3.zero;
 
-		Vector3 forward_f = transform.forward;
-
 		// The left shot follows this gun's facing at an impulse of 10.
-		tempObject.GetComponent<Rigidbody>().AddForce( forward_f * 10, ForceMode.Impulse );
+		tempObject.GetComponent<Rigidbody>().AddForce( transform.forward * 10, ForceMode.Impulse );
 
 		tempObject.transform.parent = null;
 

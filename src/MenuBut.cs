@@ -7,8 +7,7 @@ public class MenuBut : MonoBehaviour
 	{
 		// Reloading the active scene acts as a return to the menu, because scene statics such as
 		// GameState.isRunGame survive the reload.
-		string name = SceneManager.GetActiveScene().name;
-		SceneManager.LoadScene (name);
+		SceneManager.LoadScene (SceneManager.GetActiveScene().name);
 		SoundManager.Instance.Play(SoundManager.Instance.tap);
 	}
 }

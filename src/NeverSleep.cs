@@ -4,7 +4,7 @@ public class NeverSleep : MonoBehaviour {
 
 	void Start () {
       // Keeps the device screen from dimming or locking while this object exists.
-      Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+      Screen.sleepTimeout = SleepTimeout.NeverSleep;
     }
 	
 	
